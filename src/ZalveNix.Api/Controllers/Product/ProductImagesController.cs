@@ -1,0 +1,25 @@
+using Microsoft.AspNetCore.Mvc;
+using ZalveNix.Service.ProductImagesService;
+
+namespace ElsaVia.Api.Controllers.Products
+{
+    [Route("api/[controller]")]
+    [ApiController]
+    public class ProductImagesController : ControllerBase
+    {
+        private readonly IProductImageService _productImageService;
+
+        public ProductImagesController(IProductImageService productImageServicee)
+        {
+            _productImageService = productImageServicee;
+        }
+
+        [HttpPost("{id}")]
+        public async Task<IActionResult> AddImages(int id, List<IFormFile> images, CancellationToken ct)
+        {
+            await _productImageService.CreateForProductAsync(images, id, ct);
+            var mainImage = await _productImageService.GetProductImagesAsync(id, ct);
+            return Ok(mainImage.Where(x => !x.IsMain).ToList());
+        }
+    }
+}
