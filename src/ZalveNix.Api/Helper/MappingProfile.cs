@@ -1,21 +1,31 @@
 using AutoMapper;
 using AutoMapper.Configuration.Annotations;
-using PropertyNetwork.Core.Repositories.AuthenticationsDTOS;
-using PropertyNetwork.Data.Repositories.Authentication.AuthenticationsDTOS;
-using PropertyNetwork.Domain.Autherization;
-using PropertyNetwork.Domain.Cities;
-using PropertyNetwork.Service.CitiesService.Dto;
-using PropertyNetwork.Domain.Areas;
-using PropertyNetwork.Service.AreasService.DTO;
-using PropertyNetwork.Domain.Developers;
-using PropertyNetwork.Service.DevelopersService.DTO;
-using PropertyNetwork.Domain.ProjectImages;
-using PropertyNetwork.Service.ProjectImagesService.Dto;
+using ZalveNix.Core.Repositories.AuthenticationsDTOS;
+using ZalveNix.Data.Repositories.Authentication.AuthenticationsDTOS;
+using ZalveNix.Domain.Autherization;
+using ZalveNix.Domain.Cities;
+using ZalveNix.Service.CitiesService.Dto;
+using ZalveNix.Domain.Areas;
+using ZalveNix.Service.AreasService.DTO;
+using ZalveNix.Domain.Developers;
+using ZalveNix.Service.DevelopersService.DTO;
+using ZalveNix.Domain.ProjectImages;
+using ZalveNix.Service.ProjectImagesService.Dto;
 using Microsoft.AspNetCore.Identity;
-using PropertyNetwork.Domain.Projects;
-using PropertyNetwork.Service.ProjectsService.Dto;
-using PropertyNetwork.Domain.Products;
-using PropertyNetwork.Service.ProductsService.Dtos;
+using ZalveNix.Domain.Projects;
+using ZalveNix.Service.ProjectsService.Dto;
+using ZalveNix.Domain.Products;
+using ZalveNix.Service.ProductsService.Dtos;
+using ZalveNix.Domain.ProductImages;
+using ZalveNix.Service.ProductImagesService.Dto;
+using ZalveNix.Domain.Customers;
+using ZalveNix.Service.CustomersService.CustomersDto;
+using ZalveNix.Domain.Districts;
+using ZalveNix.Service.DistrictsServices.Dto;
+using ZalveNix.Domain.Finishings;
+using ZalveNix.Service.FinishingsServices.dtos;
+using ZalveNix.Domain.Types;
+using ZalveNix.Service.TypesServices.Dto;
 
 namespace ProbertyNetwork.Helper.Helper
 {
@@ -329,6 +339,19 @@ namespace ProbertyNetwork.Helper.Helper
 
 
             CreateMap<ProductDeatilsDto, Product>().ReverseMap();
+            CreateMap<ProductCreateDto, Product>();
+
+            CreateMap<ProductImageDto, ProductImage>()
+              .ForPath(src => src.StorageFile.ImageInBytes, o =>
+              {
+                  o.MapFrom(x => x.Image);
+              })
+                .ReverseMap();
+
+            CreateMap<CustomerDto, Customer>().ReverseMap();
+            CreateMap<DistrictCreateUpdateDto, District>().ReverseMap();
+            CreateMap<FinishingCreateUpdateDto, Finishing>().ReverseMap();
+            CreateMap<TypeCreateUpdateDto, PropertyType>().ReverseMap();
         }
     }
 }

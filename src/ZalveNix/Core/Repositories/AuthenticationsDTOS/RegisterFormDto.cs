@@ -1,0 +1,11 @@
+namespace ZalveNix.Core.Repositories.AuthenticationsDTOS
+{
+    public class RegisterFormDto
+    {
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string UserName { get; set; }
+        public string Email { get; set; }
+        public string Password { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZalveNix.Domain.Districts
+{
+    public class District : NamedEntity
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZalveNix.Domain.Finishings
+{
+    public class Finishing : NamedEntity
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalveNix.Domain.ProductImages
+{
+    public class ProductImage : ImageEntity
+    {
+        public int ProductId { get; set; }
+    }
+}

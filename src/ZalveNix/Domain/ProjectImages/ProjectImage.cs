@@ -1,0 +1,7 @@
+namespace ZalveNix.Domain.ProjectImages
+{
+    public class ProjectImage : ImageEntity
+    {
+        public int ProjectId { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZalveNix.Domain.Types
+{
+    public class PropertyType : NamedEntity
+    {
+    }
+}
