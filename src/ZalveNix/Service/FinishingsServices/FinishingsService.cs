@@ -1,0 +1,30 @@
+using ZalveNix.Domain.Finishings;
+using ZalveNix.Service.FinishingsServices.dtos;
+
+namespace ZalveNix.Service.FinishingsServices
+{
+    public interface IFinishingsService
+    {
+        Task<List<FinishingCreateUpdateDto>> GetFinishingsAsync(FinishingSearchDto dto, CancellationToken ct);
+        Task<FinishingCreateUpdateDto> GetByIdAsync(int id, CancellationToken ct);
+        Task<FinishingCreateUpdateDto> UpdateFinihingAsync(FinishingCreateUpdateDto dto, int id, CancellationToken ct);
+        Task<FinishingCreateUpdateDto> CreateFinihingAsync(FinishingCreateUpdateDto dto, CancellationToken ct);
+        Task<List<DropDownDto>> GetDropDownAsync(CancellationToken ct);
+    }
+
+    public class FinishingsService : LookupService<Finishing, FinishingCreateUpdateDto>, IFinishingsService
+    {
+        public FinishingsService(ApplicationDbContext context, IMapper mapper) : base(context, mapper, "Finishing")
+        {
+        }
+
+        public Task<List<FinishingCreateUpdateDto>> GetFinishingsAsync(FinishingSearchDto dto, CancellationToken ct)
+            => SearchAsync(dto.Name, ct);
+
+        public Task<FinishingCreateUpdateDto> UpdateFinihingAsync(FinishingCreateUpdateDto dto, int id, CancellationToken ct)
+            => UpdateAsync(dto, id, ct);
+
+        public Task<FinishingCreateUpdateDto> CreateFinihingAsync(FinishingCreateUpdateDto dto, CancellationToken ct)
+            => CreateAsync(dto, ct);
+    }
+}
