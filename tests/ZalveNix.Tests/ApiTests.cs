@@ -24,9 +24,11 @@ namespace ZalveNix.Tests
             await SendAsync("GET Developers/dropdown", null, HttpStatusCode.Unauthorized);
             var user = new { UserName = "mona", Email = "mona@test.com", Password = "Passw0rd!" };
             await SendAsync("POST Authentication/register", user);
-            await BadAsync("Email or password is incorrect", "POST Authentication/login", new { user.Email, Password = "Wrong1!" });
             _client.DefaultRequestHeaders.Add("Authorization", $"Bearer {Get(await OkAsync("POST Authentication/login", user), "token")}");
             await SendAsync("GET Developers/dropdown");
+            for (var i = 0; i < 5; i++)
+                await BadAsync("Email or password is incorrect", "POST Authentication/login", new { user.Email, Password = "Wrong1!" });
+            await SendAsync("POST Authentication/login", user, HttpStatusCode.BadRequest);
         }
 
         [Fact]

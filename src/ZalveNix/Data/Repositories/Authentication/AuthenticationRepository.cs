@@ -19,12 +19,14 @@ namespace ZalveNix.Data.Repositories.Authentication
     public class AuthenticationRepository : IAuthenticationRepository
     {
         private readonly UserManager<ApplicationUser> _userManager;
+        private readonly SignInManager<ApplicationUser> _signInManager;
         private readonly IMapper _mapper;
         private readonly IConfiguration _configuration;
 
-        public AuthenticationRepository(UserManager<ApplicationUser> userManager, IMapper mapper, IConfiguration configuration)
+        public AuthenticationRepository(UserManager<ApplicationUser> userManager, SignInManager<ApplicationUser> signInManager, IMapper mapper, IConfiguration configuration)
         {
             _userManager = userManager;
+            _signInManager = signInManager;
             _mapper = mapper;
             _configuration = configuration;
         }
@@ -41,7 +43,7 @@ namespace ZalveNix.Data.Repositories.Authentication
         public async Task<UserCreateAndUpdateResponse> LoginAsync(LoginDto dto)
         {
             var user = await _userManager.FindByEmailAsync(dto.Email);
-            if (user == null || !await _userManager.CheckPasswordAsync(user, dto.Password))
+            if (user == null || !(await _signInManager.CheckPasswordSignInAsync(user, dto.Password, true)).Succeeded)
                 return new UserCreateAndUpdateResponse { MessageError = "Email or password is incorrect" };
             return CreateResponse(user);
         }
