@@ -39,7 +39,7 @@ namespace ElsaVia.Api.Controllers.Developers
         [HttpPost]
         public async Task<IActionResult> CreateAsync([FromForm] CreateUpdateDeveloperDto dto, CancellationToken ct = default)
         {
-            var result = await _developerService.CrateDeveloperAsync(dto,ct);
+            var result = await _developerService.CreateDeveloperAsync(dto,ct);
             if(!result.ErrorMessage.IsNullOrEmpty())
                 return BadRequest(result.ErrorMessage);
             return Ok(result);

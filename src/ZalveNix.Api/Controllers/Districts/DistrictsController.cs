@@ -32,7 +32,7 @@ namespace ElsaVia.Api.Controllers.Districts
         [HttpPut("{id}")]
         public async Task<IActionResult> UpdateAsync(DistrictCreateUpdateDto dto, int id, CancellationToken ct = default)
         {
-            var result = await _districtService.UpdateFinihingAsync(dto, id, ct);
+            var result = await _districtService.UpdateDistrictAsync(dto, id, ct);
             if (!result.MessageError.IsNullOrEmpty())
                 return BadRequest(result.MessageError);
             return Ok(result);
@@ -41,7 +41,7 @@ namespace ElsaVia.Api.Controllers.Districts
         [HttpPost("Create")]
         public async Task<IActionResult> CreateAsync(DistrictCreateUpdateDto dto, CancellationToken ct = default)
         {
-            var result = await _districtService.CreateFinihingAsync(dto, ct);
+            var result = await _districtService.CreateDistrictAsync(dto, ct);
             if (!result.MessageError.IsNullOrEmpty())
                 return BadRequest(result.MessageError);
             return Ok(result);

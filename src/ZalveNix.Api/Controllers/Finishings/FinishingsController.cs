@@ -32,7 +32,7 @@ namespace ElsaVia.Api.Controllers.finishing
         [HttpPut("{id}")]
         public async Task<IActionResult> UpdateAsync(FinishingCreateUpdateDto dto,int id, CancellationToken ct = default)
         {
-            var result = await _finishingsService.UpdateFinihingAsync(dto, id,ct);
+            var result = await _finishingsService.UpdateFinishingAsync(dto, id,ct);
             if (!result.MessageError.IsNullOrEmpty())
                 return BadRequest(result.MessageError);
             return Ok(result);
@@ -41,7 +41,7 @@ namespace ElsaVia.Api.Controllers.finishing
         [HttpPost("Create")]
         public async Task<IActionResult> CreateAsync(FinishingCreateUpdateDto dto,  CancellationToken ct = default)
         {
-            var result = await _finishingsService.CreateFinihingAsync(dto, ct);
+            var result = await _finishingsService.CreateFinishingAsync(dto, ct);
             if (!result.MessageError.IsNullOrEmpty())
                 return BadRequest(result.MessageError);
             return Ok(result);

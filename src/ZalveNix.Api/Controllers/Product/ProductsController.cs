@@ -52,7 +52,7 @@ namespace ElsaVia.Api.Controllers.Products
   
         [Authorize]
         [HttpPost]
-        public async Task<IActionResult> CreateeAsync([FromForm] ProductCreateDto dto,CancellationToken ct= default)
+        public async Task<IActionResult> CreateAsync([FromForm] ProductCreateDto dto,CancellationToken ct= default)
         {
             var claimsvalues =User.Claims.ToArray()[3].Value;
             var result = await _productService.CreateProductAsync(dto, claimsvalues, ct);

@@ -34,7 +34,7 @@ namespace ElsaVia.Api.Controllers.Project
         [HttpPut("publish/{id}")]
         public async Task<IActionResult> PublishAsync(int id, CancellationToken ct = default)
         {
-             await _projectService.PublishAndunPublishAsymc(id, ct);
+             await _projectService.PublishAndUnpublishAsync(id, ct);
             return Ok();
         } 
 
@@ -60,7 +60,7 @@ namespace ElsaVia.Api.Controllers.Project
         [HttpGet("dropDown")]
         public async Task<IActionResult> GetDropDownAsync(CancellationToken ct=default)
         {
-            var result = await _projectService.GetDropdownitemsAsync(ct);
+            var result = await _projectService.GetDropDownItemsAsync(ct);
             return Ok(result);
         }
 

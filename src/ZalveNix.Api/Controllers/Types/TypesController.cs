@@ -17,7 +17,7 @@ namespace ElsaVia.Api.Controllers.Types
         }
 
         [HttpGet("{id}")]
-        public async Task<IActionResult> GetbyIDAsync(int id,CancellationToken ct)
+        public async Task<IActionResult> GetByIdAsync(int id,CancellationToken ct)
         {
            var result=await _typeService.GetTypeDetail(id, ct);
             if(!result.MessageError.IsNullOrEmpty())
@@ -43,7 +43,7 @@ namespace ElsaVia.Api.Controllers.Types
         }
 
         [HttpPut]
-        public async Task<IActionResult> UpdateAsyn(TypeCreateUpdateDto dto, CancellationToken ct)
+        public async Task<IActionResult> UpdateAsync(TypeCreateUpdateDto dto, CancellationToken ct)
         {
             var result = await _typeService.UpdateAsync(dto, ct);
             if (!result.MessageError.IsNullOrEmpty())

@@ -9,7 +9,7 @@ namespace ZalveNix.Service.DevelopersService
         Task<List<DeveloperLite>> GetLiteAsync(SearchDeveloper dto, CancellationToken ct);
         Task<DeveloperDetailsDto> GetAsync(int id, CancellationToken ct);
         Task<List<DropDownDto>> GetDropDownAsync(CancellationToken ct);
-        Task<DeveloperDetailsDto> CrateDeveloperAsync(CreateUpdateDeveloperDto dto, CancellationToken ct);
+        Task<DeveloperDetailsDto> CreateDeveloperAsync(CreateUpdateDeveloperDto dto, CancellationToken ct);
         Task<DeveloperDetailsDto> UpdateDeveloperAsync(CreateUpdateDeveloperDto dto, CancellationToken ct);
     }
 
@@ -28,7 +28,7 @@ namespace ZalveNix.Service.DevelopersService
         public Task<List<DropDownDto>> GetDropDownAsync(CancellationToken ct)
             => _context.Developers.ToDropDownAsync(ct);
 
-        public Task<DeveloperDetailsDto> CrateDeveloperAsync(CreateUpdateDeveloperDto dto, CancellationToken ct)
+        public Task<DeveloperDetailsDto> CreateDeveloperAsync(CreateUpdateDeveloperDto dto, CancellationToken ct)
             => SaveAsync(_context.Developers.Add(new Developer()).Entity, dto, ct);
 
         public async Task<DeveloperDetailsDto> UpdateDeveloperAsync(CreateUpdateDeveloperDto dto, CancellationToken ct)

@@ -7,8 +7,8 @@ namespace ZalveNix.Service.DistrictsServices
     {
         Task<List<DistrictCreateUpdateDto>> GetDistrictsAsync(DistrictSearchDto dto, CancellationToken ct);
         Task<DistrictCreateUpdateDto> GetByIdAsync(int id, CancellationToken ct);
-        Task<DistrictCreateUpdateDto> UpdateFinihingAsync(DistrictCreateUpdateDto dto, int id, CancellationToken ct);
-        Task<DistrictCreateUpdateDto> CreateFinihingAsync(DistrictCreateUpdateDto dto, CancellationToken ct);
+        Task<DistrictCreateUpdateDto> UpdateDistrictAsync(DistrictCreateUpdateDto dto, int id, CancellationToken ct);
+        Task<DistrictCreateUpdateDto> CreateDistrictAsync(DistrictCreateUpdateDto dto, CancellationToken ct);
         Task<List<DropDownDto>> GetDropDownAsync(CancellationToken ct);
     }
 
@@ -21,10 +21,10 @@ namespace ZalveNix.Service.DistrictsServices
         public Task<List<DistrictCreateUpdateDto>> GetDistrictsAsync(DistrictSearchDto dto, CancellationToken ct)
             => SearchAsync(dto.Name, ct);
 
-        public Task<DistrictCreateUpdateDto> UpdateFinihingAsync(DistrictCreateUpdateDto dto, int id, CancellationToken ct)
+        public Task<DistrictCreateUpdateDto> UpdateDistrictAsync(DistrictCreateUpdateDto dto, int id, CancellationToken ct)
             => UpdateAsync(dto, id, ct);
 
-        public Task<DistrictCreateUpdateDto> CreateFinihingAsync(DistrictCreateUpdateDto dto, CancellationToken ct)
+        public Task<DistrictCreateUpdateDto> CreateDistrictAsync(DistrictCreateUpdateDto dto, CancellationToken ct)
             => CreateAsync(dto, ct);
     }
 }

@@ -7,8 +7,8 @@ namespace ZalveNix.Service.FinishingsServices
     {
         Task<List<FinishingCreateUpdateDto>> GetFinishingsAsync(FinishingSearchDto dto, CancellationToken ct);
         Task<FinishingCreateUpdateDto> GetByIdAsync(int id, CancellationToken ct);
-        Task<FinishingCreateUpdateDto> UpdateFinihingAsync(FinishingCreateUpdateDto dto, int id, CancellationToken ct);
-        Task<FinishingCreateUpdateDto> CreateFinihingAsync(FinishingCreateUpdateDto dto, CancellationToken ct);
+        Task<FinishingCreateUpdateDto> UpdateFinishingAsync(FinishingCreateUpdateDto dto, int id, CancellationToken ct);
+        Task<FinishingCreateUpdateDto> CreateFinishingAsync(FinishingCreateUpdateDto dto, CancellationToken ct);
         Task<List<DropDownDto>> GetDropDownAsync(CancellationToken ct);
     }
 
@@ -21,10 +21,10 @@ namespace ZalveNix.Service.FinishingsServices
         public Task<List<FinishingCreateUpdateDto>> GetFinishingsAsync(FinishingSearchDto dto, CancellationToken ct)
             => SearchAsync(dto.Name, ct);
 
-        public Task<FinishingCreateUpdateDto> UpdateFinihingAsync(FinishingCreateUpdateDto dto, int id, CancellationToken ct)
+        public Task<FinishingCreateUpdateDto> UpdateFinishingAsync(FinishingCreateUpdateDto dto, int id, CancellationToken ct)
             => UpdateAsync(dto, id, ct);
 
-        public Task<FinishingCreateUpdateDto> CreateFinihingAsync(FinishingCreateUpdateDto dto, CancellationToken ct)
+        public Task<FinishingCreateUpdateDto> CreateFinishingAsync(FinishingCreateUpdateDto dto, CancellationToken ct)
             => CreateAsync(dto, ct);
     }
 }

@@ -7,10 +7,10 @@ namespace ZalveNix.Service.ProjectsService
     {
         Task<List<ProjectDto>> GetAllAsync(SearchProject search, CancellationToken ct);
         Task<ProjectDto> GetProjectAsync(int id, CancellationToken ct);
-        Task PublishAndunPublishAsymc(int id, CancellationToken ct);
+        Task PublishAndUnpublishAsync(int id, CancellationToken ct);
         Task<ProjectDto> CreateAsync(ProjectCreateUpdateDto dto, string userId, CancellationToken ct);
         Task<ProjectDto> UpdateAsync(ProjectCreateUpdateDto dto, string userId, CancellationToken ct);
-        Task<List<DropDownDto>> GetDropdownitemsAsync(CancellationToken ct);
+        Task<List<DropDownDto>> GetDropDownItemsAsync(CancellationToken ct);
     }
 
     public class ProjectService : ServiceBase, IProjectService
@@ -25,7 +25,7 @@ namespace ZalveNix.Service.ProjectsService
         public Task<ProjectDto> GetProjectAsync(int id, CancellationToken ct)
             => _mapper.ProjectTo<ProjectDto>(_context.Projects.Where(x => x.Id == id)).FirstOrDefaultAsync(ct);
 
-        public Task PublishAndunPublishAsymc(int id, CancellationToken ct)
+        public Task PublishAndUnpublishAsync(int id, CancellationToken ct)
             => _context.Projects.Where(x => x.Id == id).ExecuteUpdateAsync(s => s.SetProperty(x => x.IsPublished, x => !x.IsPublished), ct);
 
         public Task<ProjectDto> CreateAsync(ProjectCreateUpdateDto dto, string userId, CancellationToken ct)
@@ -40,7 +40,7 @@ namespace ZalveNix.Service.ProjectsService
             return await SaveAsync(project, dto, ct);
         }
 
-        public Task<List<DropDownDto>> GetDropdownitemsAsync(CancellationToken ct)
+        public Task<List<DropDownDto>> GetDropDownItemsAsync(CancellationToken ct)
             => _context.Projects.ToDropDownAsync(ct);
 
         private async Task<ProjectDto> SaveAsync(Project project, ProjectCreateUpdateDto dto, CancellationToken ct)
