@@ -19,10 +19,10 @@ namespace ElsaVia.Api.Controllers.Customers
         [HttpPost]
         public async Task<IActionResult> Register(CustomerDto dto,CancellationToken ct)
         {
-           var erorr= await _customerService.RegisterAsync(dto, ct);
-            if (erorr.IsNullOrEmpty())
+           var error= await _customerService.RegisterAsync(dto, ct);
+            if (error.IsNullOrEmpty())
                 return Ok();
-            return BadRequest(erorr);
+            return BadRequest(error);
         }
         [HttpGet]
         public async Task<IActionResult> GetLite(CancellationToken ct = default)

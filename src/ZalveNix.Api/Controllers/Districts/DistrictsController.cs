@@ -11,9 +11,9 @@ namespace ElsaVia.Api.Controllers.Districts
     {
         private readonly IDistrictService _districtService;
 
-        public DistrictsController(IDistrictService finishingsService)
+        public DistrictsController(IDistrictService districtService)
         {
-            _districtService = finishingsService;
+            _districtService = districtService;
         }
 
         [HttpPost]

@@ -9,17 +9,17 @@ namespace ElsaVia.Api.Controllers.Products
     {
         private readonly IProductImageService _productImageService;
 
-        public ProductImagesController(IProductImageService productImageServicee)
+        public ProductImagesController(IProductImageService productImageService)
         {
-            _productImageService = productImageServicee;
+            _productImageService = productImageService;
         }
 
         [HttpPost("{id}")]
         public async Task<IActionResult> AddImages(int id, List<IFormFile> images, CancellationToken ct)
         {
             await _productImageService.CreateForProductAsync(images, id, ct);
-            var mainImage = await _productImageService.GetProductImagesAsync(id, ct);
-            return Ok(mainImage.Where(x => !x.IsMain).ToList());
+            var productImages = await _productImageService.GetProductImagesAsync(id, ct);
+            return Ok(productImages.Where(x => !x.IsMain).ToList());
         }
     }
 }

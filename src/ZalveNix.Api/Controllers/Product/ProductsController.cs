@@ -35,8 +35,8 @@ namespace ElsaVia.Api.Controllers.Products
         [HttpPut]
         public async Task<IActionResult> UpdateAsync([FromForm] ProductUpdateDto dto, CancellationToken ct = default)
         { 
-            var claimsvalues = User.Claims.ToArray()[3].Value;
-            var result = await _productService.UpdateProductAsync(dto, claimsvalues, ct);
+            var userId = User.Claims.ToArray()[3].Value;
+            var result = await _productService.UpdateProductAsync(dto, userId, ct);
             if (!result.MessageError.IsNullOrEmpty())
                 return BadRequest(result.MessageError);
             return Ok(result);
@@ -45,8 +45,8 @@ namespace ElsaVia.Api.Controllers.Products
         [HttpPut("{id}")]
         public async Task<IActionResult> PublishAsync(int id, CancellationToken ct = default)
         {
-            var claimsvalues = User.Claims.ToArray()[3].Value;
-            var result = await _productService.PublishProductAsync(id, claimsvalues, ct);
+            var userId = User.Claims.ToArray()[3].Value;
+            var result = await _productService.PublishProductAsync(id, userId, ct);
             return Ok(result);
         }
   
@@ -54,8 +54,8 @@ namespace ElsaVia.Api.Controllers.Products
         [HttpPost]
         public async Task<IActionResult> CreateAsync([FromForm] ProductCreateDto dto,CancellationToken ct= default)
         {
-            var claimsvalues =User.Claims.ToArray()[3].Value;
-            var result = await _productService.CreateProductAsync(dto, claimsvalues, ct);
+            var userId =User.Claims.ToArray()[3].Value;
+            var result = await _productService.CreateProductAsync(dto, userId, ct);
             if(!result.MessageError.IsNullOrEmpty())
                 return BadRequest(result.MessageError);
             return Ok(result);

@@ -18,8 +18,8 @@ namespace ElsaVia.Api.Controllers.Project
         public async Task<IActionResult> AddImages(int id, List<IFormFile> images, CancellationToken ct)
         {
             await _projectImageService.CreateForProjectAsync(images,id, ct);
-            var mainImage = await _projectImageService.GetByProjectIdAsync(id, ct);
-            return Ok(mainImage.Where(x=>!x.IsMain).ToList());
+            var projectImages = await _projectImageService.GetByProjectIdAsync(id, ct);
+            return Ok(projectImages.Where(x=>!x.IsMain).ToList());
         }
     }
 }

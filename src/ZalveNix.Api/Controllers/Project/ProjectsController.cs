@@ -41,8 +41,8 @@ namespace ElsaVia.Api.Controllers.Project
            [HttpPost]
         public async Task<IActionResult> CreateAsync([FromForm] ProjectCreateUpdateDto dto, CancellationToken ct = default)
         {
-            var claimsvalues = User.Claims.ToArray()[3].Value; 
-            var result = await _projectService.CreateAsync(dto, claimsvalues,ct);
+            var userId = User.Claims.ToArray()[3].Value; 
+            var result = await _projectService.CreateAsync(dto, userId,ct);
             if (!result.MessageError.IsNullOrEmpty())
                 return BadRequest(result.MessageError);
             return Ok(result);
@@ -51,8 +51,8 @@ namespace ElsaVia.Api.Controllers.Project
         [HttpPut]
         public async Task<IActionResult> UpdateAsync([FromForm] ProjectCreateUpdateDto dto, CancellationToken ct = default)
         {
-            var claimsvalues = User.Claims.ToArray()[3].Value;
-            var result = await _projectService.UpdateAsync(dto, claimsvalues, ct);
+            var userId = User.Claims.ToArray()[3].Value;
+            var result = await _projectService.UpdateAsync(dto, userId, ct);
             if (!result.MessageError.IsNullOrEmpty())
                 return BadRequest(result.MessageError);
             return Ok(result);

@@ -11,9 +11,9 @@ namespace ElsaVia.Api.Controllers.Types
     {
         private readonly ITypeService _typeService;
 
-        public TypesController(ITypeService TypeService)
+        public TypesController(ITypeService typeService)
         {
-            _typeService= TypeService;
+            _typeService= typeService;
         }
 
         [HttpGet("{id}")]
