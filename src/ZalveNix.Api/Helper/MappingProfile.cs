@@ -1,5 +1,4 @@
 using AutoMapper;
-using AutoMapper.Configuration.Annotations;
 using ZalveNix.Core.Repositories.AuthenticationsDTOS;
 using ZalveNix.Data.Repositories.Authentication.AuthenticationsDTOS;
 using ZalveNix.Domain.Autherization;
@@ -27,7 +26,7 @@ using ZalveNix.Service.FinishingsServices.dtos;
 using ZalveNix.Domain.Types;
 using ZalveNix.Service.TypesServices.Dto;
 
-namespace ProbertyNetwork.Helper.Helper
+namespace ElsaVia.Api.Helper
 {
     public class MappingProfile : Profile
     {
