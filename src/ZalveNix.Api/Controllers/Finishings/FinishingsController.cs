@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Mvc;
 using ZalveNix.Service.FinishingsServices;
 using ZalveNix.Service.FinishingsServices.dtos;
 
-namespace ElsaVia.Api.Controllers.finishing
+namespace ElsaVia.Api.Controllers.Finishings
 {
     [Route("api/[controller]")]
     [ApiController]
